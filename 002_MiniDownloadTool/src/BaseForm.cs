@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Mini.DownloadTool
+{
+    public class BaseForm : Form
+    {
+    }
+}   
