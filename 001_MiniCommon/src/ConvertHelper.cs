@@ -12,11 +12,11 @@ namespace Mini.Common
         {
             switch (tagType)
             {
-                case TagType.Css:
-                    return FolderType.Css;
-                case TagType.Js:
+                case TagType.link:
+                    return FolderType.css;
+                case TagType.script:
                     return FolderType.scripts;
-                // Any tag type other than Css or Js is saved under images.
+                // Any tag type other than link or script is saved under images.
                 default:
                     return FolderType.images;
             }

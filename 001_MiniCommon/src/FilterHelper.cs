@@ -10,6 +10,7 @@ using HtmlAgilityPack;
 using Mini.Model;
 using Mini.Model.BaseModels;
 using Mini.Resource;
+using Z.ExtensionMethods;
 
 namespace Mini.Common
 {
@@ -112,7 +113,7 @@ namespace Mini.Common
             var regexUrlCss = new Regex(RegexResource.UrlCss);
             var regexcontent = new Regex(RegexResource.RegexContent);
             foreach (var file in lstLocalCssLink) {
-                var localLink = listLinkBindingSource.FirstOrDefault(c => c.TagType == TagType.css &&
+                var localLink = listLinkBindingSource.FirstOrDefault(c => c.TagType == TagType.link &&
                                                                            c.LocalLink == file);
                 if (localLink == null) continue;
                 await ProgramHelper.SetStatus(200, $"filter file css {Environment.NewLine} {file}", rtxtStatus);

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Mini.Model
+{
+    public class AnalysisLinkViewModel
+    {
+        public IEnumerable<AnalysisLinkModel> AnalysisLinkModels { get; set; }
+        public PageModel PageModel { get; set; }
+    }
+}

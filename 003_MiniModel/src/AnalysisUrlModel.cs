@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Mini.Model
+{
+    public class AnalysisUrlModel
+    {
+        public string RootPage { get; set; }
+        public IList<string> Segments { get; set; }
+    }
+}

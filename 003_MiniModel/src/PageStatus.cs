@@ -1,0 +1,7 @@
+namespace Mini.Model
+{
+    public enum PageStatus
+    {
+        Default
+    }
+}
