@@ -63,7 +63,7 @@ namespace Mini.Common
                 var dialog = MessageBox.Show(string.Format(MessageResource.WaringWebSiteExists,Environment.NewLine), "Warning !", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                 if (dialog == DialogResult.OK)
                 {
-                    DeleteFolder(projectDirectory);
+                    DeleteFolder(pageCrawData);
                     CreateDirectoryDefault(pageCrawData);
                     return pageCrawData;
                 }
