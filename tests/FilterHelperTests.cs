@@ -71,16 +71,15 @@ namespace Mini.Tests
                 ["site/css/a.css"] = "body { background: url(\"../img/bg.png\"); }",
                 ["site/img/bg.png"] = "bg"
             };
-            // A RichTextBox would otherwise install a WinForms context that waits for a message loop.
-            WindowsFormsSynchronizationContext.AutoInstall = false;
             using (var server = new TestServer(files))
             {
                 var pageFolder = DirectoryHelper.CreateDirectoryDefault(TestServer.NewFolder());
                 var link = new AnalysisLinkModel { OnlineLink = server.Root + "site/css/a.css", TagType = TagType.link };
                 link.LocalLink = (await DownloadHelper.DownloadContentWebSite(link, pageFolder)).LocalLink;
 
-                var result = (await FilterHelper.FilterLinkInCssFiles(server.Root + "site/index.html",
-                    Path.Combine(pageFolder, "css"), new BindingList<AnalysisLinkModel> { link }, new RichTextBox())).ToList();
+                List<ImageInCssModel> result = null;
+                UiThread.Run(async () => result = (await FilterHelper.FilterLinkInCssFiles(server.Root + "site/index.html",
+                    Path.Combine(pageFolder, "css"), new BindingList<AnalysisLinkModel> { link }, new RichTextBox())).ToList());
 
                 Assert.Equal(link.LocalLink, result.Single().CssLink);
                 var image = result.Single().ImageInCssLinks.Single();

@@ -1,0 +1,11 @@
+namespace Mini.DownloadTool
+{
+    public class frmOption : BaseForm
+    {
+        public frmOption()
+        {
+            Text = "Option";
+            ClientSize = new System.Drawing.Size(300, 150);
+        }
+    }
+}
