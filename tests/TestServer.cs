@@ -50,7 +50,7 @@ namespace Mini.Tests
                 var response = context.Response;
                 if (_files.TryGetValue(path, out var content))
                 {
-                    var body = Encoding.UTF8.GetBytes(content.Replace("{root}", Root));
+                    var body = Encoding.UTF8.GetBytes(content);
                     response.ContentLength64 = body.Length;
                     if (context.Request.HttpMethod == "GET")
                     {
