@@ -41,11 +41,14 @@ namespace Mini.Common
                 var sb = new StringBuilder();
 
                 var buffer = new byte[4096];
+                // The decoder keeps a character split between two chunks until its last bytes come.
+                var decoder = Encoding.UTF8.GetDecoder();
+                var chars = new char[Encoding.UTF8.GetMaxCharCount(buffer.Length)];
                 int numRead;
                 while ((numRead = await sourceStream.ReadAsync(buffer, 0, buffer.Length)) != 0)
                 {
-                    var text = Encoding.UTF8.GetString(buffer, 0, numRead);
-                    sb.Append(text);
+                    var charCount = decoder.GetChars(buffer, 0, numRead, chars, 0);
+                    sb.Append(chars, 0, charCount);
                 }
 
                 return sb.ToString();
@@ -80,9 +83,11 @@ namespace Mini.Common
             var file = new FileInfo(fileName);
             if (!file.Exists) return fileName;
             var fileArray = Directory.GetFiles(folderLink);
-            var count = fileArray.Count(a => Path.GetFileName(a) == fileName);
-            var indexFirst = fileName.IndexOf(".", StringComparison.Ordinal);
-            return fileName.Insert(indexFirst - 1, (count + 1).ToString(CultureInfo.InvariantCulture));
+            var name = Path.GetFileName(fileName);
+            var count = fileArray.Count(a => Path.GetFileName(a) == name);
+            var indexFirst = name.IndexOf(".", StringComparison.Ordinal);
+            if (indexFirst == -1) indexFirst = name.Length;
+            return fileName.Insert(fileName.Length - name.Length + indexFirst, (count + 1).ToString(CultureInfo.InvariantCulture));
         }
 
         public static bool IsFolderExits(string folderLink)

@@ -21,12 +21,14 @@ namespace Mini.Common
             prompt.Controls.Add(textLabel);
             prompt.Controls.Add(textBox);
             prompt.ShowDialog();
-            if (string.IsNullOrEmpty(textBox.Text))
+            var answer = textBox.Text;
+            prompt.Dispose();
+            if (string.IsNullOrEmpty(answer))
             {
                 return ShowDialog(text, caption);
             }
 
-            return textBox.Text;
+            return answer;
         }
 
         public static void ClearInputForm(Form form)

@@ -30,9 +30,10 @@ namespace Mini.DownloadTool
             ShowMessageConfirmExit(false);
         }
 
-        public void MainForm_FormClosed(object sender, FormClosedEventArgs e)
+        public void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            ShowMessageConfirmExit();
+            // Application.Exit closes the form too; only the user's own close asks first.
+            if (e.CloseReason == CloseReason.UserClosing) e.Cancel = !ShowMessageConfirmExit();
         }
 
         /// <summary>
@@ -52,19 +53,17 @@ namespace Mini.DownloadTool
         /// <summary>
         /// Xac nhan dong form
         /// </summary>
-        /// <param name="isButtonCloseForm">Bam N thi ko dong form, Y thi dong form</param>
-        public void ShowMessageConfirmExit(bool isButtonCloseForm = true)
+        /// <param name="isButtonCloseForm">Bam N thi ko dong form, Y thi dong form. True when the window is closing itself, so OK only lets it close.</param>
+        /// <returns>true on OK</returns>
+        public bool ShowMessageConfirmExit(bool isButtonCloseForm = true)
         {
             DialogResult dialogResultClose = MessageBox.Show(MessageResource.ConfirmExit, MessageResource.TitleMessage, MessageBoxButtons.OKCancel, MessageBoxIcon.Stop);
 
-            if (dialogResultClose.Equals(DialogResult.OK))
+            if (dialogResultClose.Equals(DialogResult.OK) && !isButtonCloseForm)
             {
                 Application.Exit();
             }
-            else if (!dialogResultClose.Equals(DialogResult.OK) && isButtonCloseForm)
-            {
-                Application.Run();
-            }
+            return dialogResultClose.Equals(DialogResult.OK);
         }
     }
 }

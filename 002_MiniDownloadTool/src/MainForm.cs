@@ -17,7 +17,7 @@ namespace Mini.DownloadTool
             var eventStatic = new EventStatic();
             var eventSystem = new EventSystem(folderBrowserDialog);
             Load += eventStatic.MainForm_Load;
-            FormClosed += eventStatic.MainForm_FormClosed;
+            FormClosing += eventStatic.MainForm_FormClosing;
             btnAbout.Click += eventStatic.btnAbout_Click;
             btnOption.Click += eventStatic.btnOption_Click;
             btnExit.Click += eventStatic.btnExit_Click;
