@@ -11,7 +11,7 @@ namespace Mini.Common
     {
         public static string CreateDirectoryDefault(string pageDirectory)
         {
-            if (!IsDirectoryExits(pageDirectory))
+            if (!IsDirectoryExists(pageDirectory))
             {
                 CreateDirectory(pageDirectory);
             }
@@ -21,7 +21,7 @@ namespace Mini.Common
             {
                 var folderName = fileType.GetCustomAttributeDescription().ToLower();
                 var folderPath = Path.Combine(pageDirectory, folderName);
-                if (!IsDirectoryExits(folderPath))
+                if (!IsDirectoryExists(folderPath))
                 {
                     CreateDirectory(folderPath);
                 }
@@ -53,26 +53,26 @@ namespace Mini.Common
 
         public static string CreatePageDirectory(string projectDirectory, string pageName)
         {
-            var isDirectoryExit = IsDirectoryExits(projectDirectory);
-            if (!isDirectoryExit) CreateDirectory(projectDirectory);
+            var isDirectoryExists = IsDirectoryExists(projectDirectory);
+            if (!isDirectoryExists) CreateDirectory(projectDirectory);
 
-            var pageCrawData = Path.Combine(projectDirectory, pageName);
-            var isFolderCrawDataExits = IsDirectoryExits(pageCrawData);
-            if (isFolderCrawDataExits)
+            var pageDirectory = Path.Combine(projectDirectory, pageName);
+            var isPageDirectoryExists = IsDirectoryExists(pageDirectory);
+            if (isPageDirectoryExists)
             {
-                var dialog = MessageBox.Show(string.Format(MessageResource.WaringWebSiteExists,Environment.NewLine), "Warning !", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
+                var dialog = MessageBox.Show(string.Format(MessageResource.WarningWebSiteExists,Environment.NewLine), "Warning !", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                 if (dialog == DialogResult.OK)
                 {
-                    DeleteFolder(pageCrawData);
-                    CreateDirectoryDefault(pageCrawData);
-                    return pageCrawData;
+                    DeleteFolder(pageDirectory);
+                    CreateDirectoryDefault(pageDirectory);
+                    return pageDirectory;
                 }
 
                 var name = RenameProjectName(pageName);
                 return CreatePageDirectory(projectDirectory, name);
             }
 
-            return CreateDirectoryDefault(pageCrawData);
+            return CreateDirectoryDefault(pageDirectory);
         }
 
         public static string RenameProjectName(string projectName)
@@ -89,7 +89,7 @@ namespace Mini.Common
             return projectName;
         }
 
-        public static bool IsDirectoryExits(string directoryPath)
+        public static bool IsDirectoryExists(string directoryPath)
         {
             return Directory.Exists(directoryPath);
         }
@@ -101,8 +101,8 @@ namespace Mini.Common
 
         public static void CreateProjectFolder(string projectDirectory)
         {
-            var isDirectoryExit = IsDirectoryExits(projectDirectory);
-            if (!isDirectoryExit) CreateDirectory(projectDirectory);
+            var isDirectoryExists = IsDirectoryExists(projectDirectory);
+            if (!isDirectoryExists) CreateDirectory(projectDirectory);
         }
     }
 }

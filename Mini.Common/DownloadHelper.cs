@@ -50,7 +50,7 @@ namespace Mini.Common
             string url = linkInPage.OnlineLink;
             var result = new DownloadResult();
             if (string.IsNullOrWhiteSpace(url)) return result;
-            var fileName = FileHepler.GetFileNameFromUrl(url);
+            var fileName = FileHelper.GetFileNameFromUrl(url);
             var folderName = ConvertHelper.ConvertTagTypeToFolderTypeString(linkInPage.TagType);
             var folderPath = Path.Combine(sitePage, folderName);
             var file = Path.Combine(folderPath, fileName);

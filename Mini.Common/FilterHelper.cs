@@ -89,7 +89,7 @@ namespace Mini.Common
         }
 
         public static async Task<IEnumerable<string>> FilterLinkInFile(string urlFile, string regexLinkString) {
-            var fileString = await FileHepler.ReadTextAsync(urlFile);
+            var fileString = await FileHelper.ReadTextAsync(urlFile);
             return RegexContent(fileString, regexLinkString);
         }
 
@@ -109,7 +109,7 @@ namespace Mini.Common
                 BindingList<AnalysisLinkModel> listLinkBindingSource, RichTextBox rtxtStatus) {
             var resultImageInCssModel = new List<ImageInCssModel>();
             var hashType = $".{ConvertHelper.ConvertFolderTypeToString(FolderType.css)}";
-            var lstLocalCssLink = FileHepler.GetAllFileFromFolder(folderItemPage, hashType);
+            var lstLocalCssLink = FileHelper.GetAllFileFromFolder(folderItemPage, hashType);
             var regexUrlCss = new Regex(RegexResource.UrlCss);
             var regexcontent = new Regex(RegexResource.RegexContent);
             foreach (var file in lstLocalCssLink) {
@@ -117,7 +117,7 @@ namespace Mini.Common
                                                                            c.LocalLink == file);
                 if (localLink == null) continue;
                 await ProgramHelper.SetStatus(200, $"filter file css {Environment.NewLine} {file}", rtxtStatus);
-                var fileContent = await FileHepler.ReadTextAsync(file);
+                var fileContent = await FileHelper.ReadTextAsync(file);
                 var content = fileContent;
                 var mathType = regexUrlCss.Matches(content);
                 var imageInCssModel = new ImageInCssModel
@@ -152,7 +152,7 @@ namespace Mini.Common
 
                     if (!string.IsNullOrEmpty(pageOfImageOnline)) {
                         var con = $"{pageOfImageOnline}/{filterLink}";
-                        if (UrlHelper.IsUrlExits(con)) {
+                        if (UrlHelper.IsUrlExists(con)) {
                             imageInCssLinkModel.OnlineLink = con;
                             imageInCssModel.ImageInCssLinks.Add(imageInCssLinkModel);
                             continue;
@@ -176,7 +176,7 @@ namespace Mini.Common
             if (string.IsNullOrWhiteSpace(link)) return null;
             var rootPage = analysisUrl.RootPage;
             var onlineLink = $"{rootPage}/{link}";
-            if (UrlHelper.IsUrlExits(onlineLink))
+            if (UrlHelper.IsUrlExists(onlineLink))
                 return new OnlineLinkOfLocalLinkModel { OnlineLink = onlineLink, RootOnlineLink = rootPage };
 
             var dddlink = rootPage;
@@ -187,7 +187,7 @@ namespace Mini.Common
                 }
                 dddlink = $"{dddlink}{segment}";
                 onlineLink = $"{dddlink}/{link}";
-                if (UrlHelper.IsUrlExits(onlineLink))
+                if (UrlHelper.IsUrlExists(onlineLink))
                     return new OnlineLinkOfLocalLinkModel
                         {OnlineLink = onlineLink, RootOnlineLink = dddlink};
             }
@@ -210,7 +210,7 @@ namespace Mini.Common
 
             onlineLinks.ForEach(htmlNodeModel => {
                 var link = UrlHelper.BestUrl(htmlNodeModel.Link);
-                var isUrl = UrlHelper.IsUrlExits(link);
+                var isUrl = UrlHelper.IsUrlExists(link);
                 var linkModel = new AnalysisLinkModel
                 {
                     BaseLink = link,
@@ -229,7 +229,7 @@ namespace Mini.Common
                 var analysisLinkModel = new AnalysisLinkModel();
                 if (!string.IsNullOrEmpty(rootPage)) {
                     var con = $"{rootPage}/{link}";
-                    if (UrlHelper.IsUrlExits(con)) {
+                    if (UrlHelper.IsUrlExists(con)) {
                         analysisLinkModel.BaseLink = htmlNodeModel.Link;
                         analysisLinkModel.OnlineLink = con;
                         analysisLinkModel.TagType = htmlNodeModel.TagType;
@@ -251,7 +251,7 @@ namespace Mini.Common
 
         public static async Task<AnalysisLinkViewModel> AnalysisPage(PageModel pageModel, string projectDirectory)
         {
-            var page = await FileHepler.SavePage(pageModel.PageLink, pageModel.PageName, projectDirectory);
+            var page = await FileHelper.SavePage(pageModel.PageLink, pageModel.PageName, projectDirectory);
 
             var pg = page;
             var listLinks = FilterLinkInDocumentByTag(pg.PageDirectory);

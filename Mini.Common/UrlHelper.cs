@@ -7,7 +7,7 @@ namespace Mini.Common
 {
     public class UrlHelper
     {
-        public static bool IsUrlExits(string url)
+        public static bool IsUrlExists(string url)
         {
             if (string.IsNullOrEmpty(url)) return false;
             HttpWebResponse response = null;

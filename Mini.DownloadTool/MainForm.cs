@@ -61,7 +61,7 @@ namespace Mini.DownloadTool
                     link.LocalLink = result.LocalLink;
                     if (result.ProjectLink != null) pageContent = pageContent.Replace(link.BaseLink, result.ProjectLink);
                 }
-                await FileHepler.UpdateStringToFile(page.PageDirectory, pageContent);
+                await FileHelper.UpdateStringToFile(page.PageDirectory, pageContent);
 
                 var cssFolder = Path.Combine(pageFolder, ConvertHelper.ConvertFolderTypeToString(FolderType.css));
                 var cssFiles = await FilterHelper.FilterLinkInCssFiles(pageModel.PageLink, cssFolder, links, rtxtStatus);
@@ -74,7 +74,7 @@ namespace Mini.DownloadTool
                         var result = await DownloadHelper.DownloadContentWebSite(imageLink, pageFolder);
                         if (result.ProjectLink != null) cssData = cssData.Replace(image.BaseLink, $"../{result.ProjectLink}");
                     }
-                    await FileHepler.UpdateStringToFile(cssFile.CssLink, cssData);
+                    await FileHelper.UpdateStringToFile(cssFile.CssLink, cssData);
                 }
             }
 

@@ -2,7 +2,7 @@ namespace Mini.Resource
 {
     public static class MessageResource
     {
-        public const string WaringWebSiteExists = "The folder of this page already exists.{0}OK overwrites it, Cancel saves the page under a new name.";
+        public const string WarningWebSiteExists = "The folder of this page already exists.{0}OK overwrites it, Cancel saves the page under a new name.";
         public const string QuestionCreateNewProject = "Save the page under the new name {{0}}?{0}OK accepts it, Cancel lets you type a name.";
         public const string WarningTitle = "Warning";
         public const string MessageEnterProjectName = "New page name:";

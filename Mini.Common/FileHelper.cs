@@ -9,7 +9,7 @@ using Mini.Model;
 
 namespace Mini.Common
 {
-    public class FileHepler
+    public class FileHelper
     {
         /// <summary>
         /// The writer appends, so saving to an existing file adds to its contents instead of
@@ -74,7 +74,7 @@ namespace Mini.Common
                 : fileArray.Where(extension => Path.GetExtension(extension) == fileType).ToList();
         }
 
-        public static string IsFileExitsAndRename(string folderLink, string fileName)
+        public static string IsFileExistsAndRename(string folderLink, string fileName)
         {
             int index = fileName.IndexOf(folderLink, StringComparison.Ordinal);
             // The folder is prefixed only when its text does not already appear in fileName. A
@@ -90,7 +90,7 @@ namespace Mini.Common
             return fileName.Insert(fileName.Length - name.Length + indexFirst, (count + 1).ToString(CultureInfo.InvariantCulture));
         }
 
-        public static bool IsFolderExits(string folderLink)
+        public static bool IsFolderExists(string folderLink)
         {
             return Directory.Exists(folderLink);
         }
