@@ -108,10 +108,10 @@ namespace Mini.Common
             (string pageLink, string folderItemPage,
                 BindingList<AnalysisLinkModel> listLinkBindingSource, RichTextBox rtxtStatus) {
             var resultImageInCssModel = new List<ImageInCssModel>();
-            var hashType = $".{ConvertHelper.ConvertFolderTypeToString(FolderType.css)}";
-            var lstLocalCssLink = FileHelper.GetAllFileFromFolder(folderItemPage, hashType);
+            var cssExtension = $".{ConvertHelper.ConvertFolderTypeToString(FolderType.css)}";
+            var lstLocalCssLink = FileHelper.GetAllFileFromFolder(folderItemPage, cssExtension);
             var regexUrlCss = new Regex(RegexResource.UrlCss);
-            var regexcontent = new Regex(RegexResource.RegexContent);
+            var regexContent = new Regex(RegexResource.RegexContent);
             foreach (var file in lstLocalCssLink) {
                 var localLink = listLinkBindingSource.FirstOrDefault(c => c.TagType == TagType.link &&
                                                                            c.LocalLink == file);
@@ -119,14 +119,14 @@ namespace Mini.Common
                 await ProgramHelper.SetStatus(200, $"filter file css {Environment.NewLine} {file}", rtxtStatus);
                 var fileContent = await FileHelper.ReadTextAsync(file);
                 var content = fileContent;
-                var mathType = regexUrlCss.Matches(content);
+                var matches = regexUrlCss.Matches(content);
                 var imageInCssModel = new ImageInCssModel
                 {
                     CssData = content,
                     CssLink = file
                 };
                 var pageOfImageOnline = string.Empty;
-                foreach (var match in mathType) {
+                foreach (var match in matches) {
                     var link = match.ToString();
 
                     await ProgramHelper.SetStatus(200, $"Get link online of Image{Environment.NewLine}({link})" +
@@ -135,7 +135,7 @@ namespace Mini.Common
                     if (string.IsNullOrEmpty(link)) continue;
                     link = link.Substring(4, link.Length - 4);
                     link = link.Substring(0, link.Length - 1);
-                    var filterLink = regexcontent.Replace(link, "");
+                    var filterLink = regexContent.Replace(link, "");
                     link = UrlHelper.BestUrl(link);
                     filterLink = UrlHelper.BestUrl(filterLink);
                     if (string.IsNullOrEmpty(filterLink)) continue;
@@ -179,17 +179,17 @@ namespace Mini.Common
             if (UrlHelper.IsUrlExists(onlineLink))
                 return new OnlineLinkOfLocalLinkModel { OnlineLink = onlineLink, RootOnlineLink = rootPage };
 
-            var dddlink = rootPage;
+            var rootOnlineLink = rootPage;
             foreach (var segment in analysisUrl.Segments) {
                 var indexOf = analysisUrl.Segments.IndexOf(segment);
                 if (indexOf <= 0) {
                     continue;
                 }
-                dddlink = $"{dddlink}{segment}";
-                onlineLink = $"{dddlink}/{link}";
+                rootOnlineLink = $"{rootOnlineLink}{segment}";
+                onlineLink = $"{rootOnlineLink}/{link}";
                 if (UrlHelper.IsUrlExists(onlineLink))
                     return new OnlineLinkOfLocalLinkModel
-                        {OnlineLink = onlineLink, RootOnlineLink = dddlink};
+                        {OnlineLink = onlineLink, RootOnlineLink = rootOnlineLink};
             }
             return null;
         }
