@@ -108,15 +108,14 @@ namespace Mini.Common
         {
             var pageDirectory = DirectoryHelper.CreatePageDirectory(saveTo, pageName);
             var htmlCode = await DownloadHelper.DownloadString(pageLink);
-            var pageString = htmlCode;
             var pageNameWithHtml = $"{pageName}.html";
             var pageDirectoryFull = Path.Combine(pageDirectory, pageNameWithHtml);
-            await WriteStringToFile(pageDirectoryFull, pageString);
+            await WriteStringToFile(pageDirectoryFull, htmlCode);
             await Task.Delay(500);
             var result = new PageModel
             {
                 PageLink = pageLink,
-                PageContent = pageString,
+                PageContent = htmlCode,
                 PageDirectory = pageDirectoryFull,
                 PageName = pageName,
                 PageStatus = PageStatus.Default

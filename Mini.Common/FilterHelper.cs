@@ -118,11 +118,10 @@ namespace Mini.Common
                 if (localLink == null) continue;
                 await ProgramHelper.SetStatus(200, $"filter file css {Environment.NewLine} {file}", rtxtStatus);
                 var fileContent = await FileHelper.ReadTextAsync(file);
-                var content = fileContent;
-                var matches = regexUrlCss.Matches(content);
+                var matches = regexUrlCss.Matches(fileContent);
                 var imageInCssModel = new ImageInCssModel
                 {
-                    CssData = content,
+                    CssData = fileContent,
                     CssLink = file
                 };
                 var pageOfImageOnline = string.Empty;
@@ -253,13 +252,12 @@ namespace Mini.Common
         {
             var page = await FileHelper.SavePage(pageModel.PageLink, pageModel.PageName, projectDirectory);
 
-            var pg = page;
-            var listLinks = FilterLinkInDocumentByTag(pg.PageDirectory);
+            var listLinks = FilterLinkInDocumentByTag(page.PageDirectory);
             var analysisLinkModels = FindOnlineLink(pageModel.PageLink, listLinks);
 
             var analysisLinkViewModel = new AnalysisLinkViewModel();
             analysisLinkViewModel.AnalysisLinkModels = analysisLinkModels;
-            analysisLinkViewModel.PageModel = pg;
+            analysisLinkViewModel.PageModel = page;
             return analysisLinkViewModel;
         }
     }
